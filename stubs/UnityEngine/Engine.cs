@@ -83,7 +83,7 @@ namespace UnityEngine
         }
 
         /// <summary>Sends a message to each script of the object that has a method of that name.</summary>
-        public static void Send(GameObject gameObject, string method, params object[] args)
+        internal static void Send(GameObject gameObject, string method, params object[] args)
         {
             foreach (var b in gameObject.components.OfType<MonoBehaviour>().ToList())
             {
