@@ -8,6 +8,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class s_ResultTrriger : MonoBehaviour
 {
+    private bool resultStarted;
+
     // Start is called before the first frame update
     void Start()
     {
@@ -31,13 +33,16 @@ public class s_ResultTrriger : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Until the coroutine finishes, this starts a new ResultStart every frame, so SetScore can
-        // run several times for one round.
+        // ResultStart is started once a round, so SetScore runs once.
         if (s_CountDown.CountDown < 0f)
         {
             s_CountDown.Interval = 5f;
             s_spawnManagement.spawnNum = 0;
-            StartCoroutine("ResultStart");
+            if (!resultStarted)
+            {
+                resultStarted = true;
+                StartCoroutine("ResultStart");
+            }
             
         }
     }

@@ -36,7 +36,7 @@ public class s_ScoreGet : MonoBehaviour
         scoreSave = Score;
 
         // カウントダウンが0になったら音を流す
-        if (s_CountDown.CountDown <= -1)
+        if (s_CountDown.CountDown <= -1 && audioSource.clip != audioClip[0])
         {
             audioSource.clip = audioClip[0];
             audioSource.Play();

@@ -19,8 +19,8 @@ public class s_objectDelete : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // && binds tighter than ||, so a hit deletes regardless of direction.
-        if (transform.position.y < -5 && up == true || hit)
+        // A hit is handled by the block of the object's direction, so one slot is released.
+        if ((transform.position.y < -5 || hit) && up == true)
         {
             if(present == true)
             {
@@ -37,9 +37,7 @@ public class s_objectDelete : MonoBehaviour
             }
         }
 
-        // After a hit, an object that is not a present can also run this block after the one
-        // above, releasing a second slot.
-        if (transform.position.y > 5f && up == false || hit)
+        if ((transform.position.y > 5f || hit) && up == false)
         {
             if (present == false)
             {

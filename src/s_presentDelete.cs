@@ -18,7 +18,6 @@ public class s_presentDelete : MonoBehaviour
     {
         if (transform.position.y < -6f && up == true || hit)
         {
-            // When both blocks match, a present can release its slot twice in one frame.
             if(present == true)
             {
                 // 生成オブジェクトの削除
@@ -36,7 +35,7 @@ public class s_presentDelete : MonoBehaviour
 
         // For objects with up false, anything above -6 is removed at once, so they only last while
         // below -6.
-        if (transform.position.y > -6f && up == false || hit)
+        else if (transform.position.y > -6f && up == false || hit)
         {
             if (present == true)
             {

@@ -182,14 +182,13 @@ public class JobTests
         presents[0].transform.position = player.transform.position;
         Program.Play(2 * Program.Frame);
         Assert.DoesNotContain(presents[0], Engine.objects);
-        // A catch releases the slot twice, as the code has it.
-        Assert.Equal(7, s_spawnManagement.spawnNum);
+        Assert.Equal(8, s_spawnManagement.spawnNum);
     }
 
     [Fact]
     public void BombsFallAndArrowsRiseUpToTheirCapsAndFreeTheirSlotsOffScreen()
     {
-        Load("SC_Welrorex", hazards: true);
+        var player = Load("SC_Welrorex", hazards: true);
         void Strike()
         {
             for (int i = 0; i < 30; i++)
@@ -216,6 +215,14 @@ public class JobTests
         Program.Play(Program.Frame);
         Assert.Equal(3, Tagged("T_Bom").Length);
         Assert.Equal(3, Tagged("T_Arrow").Length);
+        Strike();
+        Assert.Equal(4, Tagged("T_Bom").Length);
+        Assert.Equal(4, Tagged("T_Arrow").Length);
+
+        // A hit frees one slot, that of the hazard's own spawner.
+        Tagged("T_Bom")[0].transform.position = player.transform.position;
+        Tagged("T_Arrow")[0].transform.position = player.transform.position;
+        Program.Play(Program.Frame);
         Strike();
         Assert.Equal(4, Tagged("T_Bom").Length);
         Assert.Equal(4, Tagged("T_Arrow").Length);
@@ -263,10 +270,12 @@ public class JobTests
         s_CountDown.CountDown = -1f;
         Program.Play(Program.Frame);
         Assert.Equal("end", audio.clip.name);
+        Program.Play(2.1f);
+        Assert.False(audio.isPlaying);
 
         // s_Points adds its growing ScorePoint, 10, 30, 60, 63 and 70, and takes 10 for the bomb;
         // it saves the total as the round ends and starts the next round from it.
-        Program.Play(3f);
+        Program.Play(1f);
         Assert.Equal("SC_Result", Engine.sceneName);
         Assert.Equal(323, PlayerPrefs.GetInt("SCORE", 0));
         Assert.Equal(323, Load("SC_Welrorex").GetComponent<s_Points>().Score);
@@ -280,11 +289,13 @@ public class JobTests
             PlayerPrefs.SetInt(key, 0);
         }
         Load("SC_Welrorex").GetComponent<s_ScoreGet>().Score = 42;
+        s_spawnManagement.spawnTimeRemaining = 100f;
         s_CountDown.Interval = 0f;
         s_CountDown.CountDown = 0.05f;
         Program.Play(2.5f);
         Assert.Equal("SC_Welrorex", Engine.sceneName);
-        Program.Play(0.2f);
+        // One slow frame, in which the waits of all the frames since time up end.
+        Engine.Step(0.2f, new KeyCode[0]);
         Assert.Equal("SC_Result", Engine.sceneName);
         Assert.Equal(new[] { 42, 0, 0 }, Ranks());
         Assert.Equal(60f, s_CountDown.CountDown);
