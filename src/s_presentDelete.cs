@@ -35,7 +35,7 @@ public class s_presentDelete : MonoBehaviour
 
         // For objects with up false, anything above -6 is removed at once, so they only last while
         // below -6.
-        else if (transform.position.y > -6f && up == false || hit)
+        else if (transform.position.y > -6f && up == false)
         {
             if (present == true)
             {
